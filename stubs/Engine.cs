@@ -51,7 +51,10 @@ namespace UnityEngine
 			foreach (GameObject gameObject in scene.Where(g => g.transform.parent == null && !kept.Contains(g)).ToArray())
 				Remove(gameObject);
 			Application.loadedLevel = index;
-			levelTime = 0;
+			// The load ends half way through a frame, so no frame of the level falls on a whole second,
+			// where float rounding would let a once-an-interval check (t % interval < deltaTime) pass
+			// on two frames running.
+			levelTime = -step / 2;
 			screen = "";
 			build();
 		}
