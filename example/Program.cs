@@ -27,6 +27,18 @@ public static class Program
 	/// <summary>One command: a frame with that input, or with the player turned or moved first.</summary>
 	public static void Run(string line)
 	{
+		try
+		{
+			Command(line);
+		}
+		catch (Exception e) when (e is FormatException || e is ArgumentException)
+		{
+			Unknown(line);
+		}
+	}
+
+	static void Command(string line)
+	{
 		string[] words = line.Trim().Split(' ', 2);
 		string argument = words.Length > 1 ? words[1] : "";
 		Transform player = GameObject.FindWithTag("Player")?.transform;
@@ -63,12 +75,15 @@ public static class Program
 				if (Enum.TryParse(words[0], out KeyCode key))
 					Engine.Frame(down: key);
 				else
-				{
-					Console.WriteLine($"unknown command: {line}");
-					Engine.Frame();
-				}
+					Unknown(line);
 				break;
 		}
+	}
+
+	static void Unknown(string line)
+	{
+		Console.WriteLine($"unknown command: {line}");
+		Engine.Frame();
 	}
 
 	static float Number(string text) => float.Parse(text, CultureInfo.InvariantCulture);
