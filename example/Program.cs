@@ -105,8 +105,8 @@ public static class Program
 	/// <summary>
 	/// The player stands at the origin facing +z. Straight ahead is the Statique enemy, 45 degrees
 	/// left the QuiSaccroupi, 45 right the crate, 90 left the flask; the Mobile one runs from behind
-	/// on the right to 90 right when the player walks 1 into the wave trigger. The end trigger is 3
-	/// behind.
+	/// on the right to 90 right when the player walks 1 into the wave trigger. The end trigger is 4
+	/// behind: a walk of 3 enters it.
 	/// </summary>
 	static void Level()
 	{
@@ -154,7 +154,7 @@ public static class Program
 		Place("EndTrigger", new Vector3(0, 0, -4), layer: IgnoreRaycast, radius: 1, trigger: true).AddComponent<SC_EndLevel>().T_EndDoor = endDoor.transform;
 	}
 
-	/// <summary>An enemy facing the origin, with its animator, its PillowZone and one limb at head height.</summary>
+	/// <summary>An enemy facing the origin, or +z where the Mobile one runs, with its animator, its PillowZone and one limb at head height.</summary>
 	static GameObject Enemy(SC_EnnemiIA.Comportement behaviour, Vector3 position, GameObject impact, GameObject tracer)
 	{
 		GameObject enemy = Place("Ennemi " + behaviour, position, tag: "Ennemi");
