@@ -155,7 +155,7 @@ public class FightTests
 		string early = Play.Run("walk -3", "walk 3");
 		Assert.DoesNotContain("You won", early);
 		Play.Run("walk 1", "walk -1", "wait 3.6", "click", "turn -45", "click", "turn 135", "wait 0.9", "click", "wait 0.6");
-		Assert.InRange(Math.Atan2(door.forward.x, door.forward.z) * 180 / Math.PI, -110, -95);
+		Assert.InRange(Play.Angle(door), -110, -95);
 		string end = Play.Run("wait " + wait, "turn 90", "walk 3");
 		Assert.Contains($"| You won the {medal} Medal |", Play.Screen(end));
 		Assert.True(door == null);

@@ -29,5 +29,8 @@ static class Play
 
 	public static int Count(string output, string line) => Regex.Matches(output, $"^{Regex.Escape(line)}$", RegexOptions.Multiline).Count;
 
+	/// <summary>How far the object has turned to the right from +z, in degrees.</summary>
+	public static double Angle(Transform transform) => Math.Atan2(transform.forward.x, transform.forward.z) * 180 / Math.PI;
+
 	public static T Find<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();
 }

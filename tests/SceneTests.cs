@@ -1,11 +1,8 @@
-using System;
 using UnityEngine;
 using Xunit;
 
 public class SceneTests
 {
-	static double Angle(Transform transform) => Math.Atan2(transform.forward.x, transform.forward.z) * 180 / Math.PI;
-
 	[Fact]
 	public void TitleScreensLeadToTheLevel()
 	{
@@ -32,10 +29,10 @@ public class SceneTests
 		Transform door = GameObject.Find("StartDoor").transform;
 		GameObject manager = GameObject.FindWithTag("Manager");
 		Play.Run("wait 2.9");
-		Assert.Equal(0, Angle(door), 3);
+		Assert.Equal(0, Play.Angle(door), 3);
 		// The two enemies that shoot from the start go down, so only the countdown ends the run.
 		string start = Play.Run("wait 0.7", "click", "turn -45", "click");
-		Assert.InRange(Angle(door), -110, -95);
+		Assert.InRange(Play.Angle(door), -110, -95);
 		Assert.Contains("screen: 0:03.0 | Tx_Cursor 1.0 |", start);
 		string countdown = Play.Run("wait 2.8");
 		Assert.Contains("screen: 0:02.5 | Tx_Cursor 1.0 |", countdown);
