@@ -28,7 +28,7 @@ public class SC_EndLevel : MonoBehaviour {
 	{
 		// A player arriving before every enemy is down gets nothing. They must leave and enter the
 		// trigger again.
-		if(other.tag == "Player" && sc_EnnemiManager.Li_Ennemis.Count == 0)
+		if(other.tag == "Player" && sc_EnnemiManager.Li_Ennemis.Count == 0 && !Ga_Manager.GetComponent<SC_Manager>().b_PlayerSuceed)
 		{
 			Ga_Manager.GetComponent<SC_Manager>().b_PlayerSuceed = true;
 			Ga_Manager.GetComponent<SC_Manager>().SaveTime();
