@@ -24,9 +24,11 @@ public class SC_FadeIn : MonoBehaviour {
 	void OnGUI()
 	{
 
-				// OnGUI can run several times per frame, so the fade may go faster than fadeSpeed.
-				alpha += fadeDir * fadeSpeed * Time.deltaTime;
-				alpha = Mathf.Clamp01 (alpha);
+				// OnGUI can run several times per frame, so the fade steps only on the repaint.
+				if (Event.current.type == EventType.Repaint) {
+					alpha += fadeDir * fadeSpeed * Time.deltaTime;
+					alpha = Mathf.Clamp01 (alpha);
+				}
 
 				GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, alpha);
 				GUI.depth = drawDepth;

@@ -1,6 +1,6 @@
-// Stand-in for the Unity engine's immediate GUI (GUI, GUISkin, GUIStyle, Texture, Texture2D): the
-// screen is text. Each label and button shows its text, each texture its name and alpha, each
-// slider its value; a button is clicked and a slider dragged by the frame's input.
+// Stand-in for the Unity engine's immediate GUI (GUI, Event, GUISkin, GUIStyle, Texture,
+// Texture2D): the screen is text. Each label and button shows its text, each texture its name and
+// alpha, each slider its value; a button is clicked and a slider dragged by the frame's input.
 using System;
 using System.Collections.Generic;
 
@@ -33,6 +33,15 @@ namespace UnityEngine
 			return value;
 		}
 	}
+
+	/// <summary>The GUI event being handled: the one OnGUI pass of each frame is its repaint.</summary>
+	public class Event
+	{
+		public static Event current = new Event();
+		public EventType type = EventType.Repaint;
+	}
+
+	public enum EventType { Repaint }
 
 	public class GUISkin : Object
 	{
