@@ -121,14 +121,13 @@ public class SC_Manager : MonoBehaviour {
 		// Waits 3 seconds, then turns the door for 0.5 seconds at 200 degrees per second, about
 		// 100 degrees.
 		yield return new WaitForSeconds (3f);
-		// This local hides the field; it only marks when the door began to turn.
-		float f_StartTime = Time.timeSinceLevelLoad;
+		float f_DoorStartTime = Time.timeSinceLevelLoad;
 				float f_Compteur = 0.5f;
 				while (true)
 				{
 
 					T_StartDoor.Rotate(Vector3.up * -200.0f * Time.deltaTime);
-					if((Time.timeSinceLevelLoad - f_StartTime) > (f_Compteur))
+					if((Time.timeSinceLevelLoad - f_DoorStartTime) > (f_Compteur))
 						break;
 					yield return null;
 				}
