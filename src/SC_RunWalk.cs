@@ -42,8 +42,8 @@ public class SC_RunWalk : MonoBehaviour {
 			// The limits are written every frame, overriding any other changes to the motor
 			// settings.
 			motor.movement.maxForwardSpeed = f_RunSpeed;
-			motor.movement.maxSidewaysSpeed = 12f;
-			motor.movement.maxBackwardsSpeed = 12f;
+			motor.movement.maxSidewaysSpeed = f_RunSpeed;
+			motor.movement.maxBackwardsSpeed = f_RunSpeed;
 			motor.movement.maxGroundAcceleration = 120f;
 		}
 		else
