@@ -175,8 +175,6 @@ public class SC_EnnemiIA : MonoBehaviour {
 		{
 			if(Hit.collider.tag == "Fiole")
 				Hit.collider.transform.GetComponent<SC_Fioles>().StartRayonPublic();
-			Vector3 moveDir = Hit.point - transform.position;
-			moveDir.Normalize();
 		}
 		else
 		{

@@ -51,7 +51,7 @@ public class SC_Shoot : MonoBehaviour
 								// pushed instead.
 								if (hit.collider.tag == "Membre") {
 										hit.collider.gameObject.GetComponent<SC_HealthMembreManager> ().Hitted ();
-										GameObject Particules = Instantiate (Pb_BloodParticles, hit.point, Quaternion.LookRotation (hit.normal)) as GameObject;
+										Instantiate (Pb_BloodParticles, hit.point, Quaternion.LookRotation (hit.normal));
 								} else if(hit.collider.rigidbody != null)
 								{
 										if (hit.collider.tag == "Fiole")
